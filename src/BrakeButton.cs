@@ -1,0 +1,36 @@
+using UnityEngine;
+
+[RequireComponent(typeof(GUITexture))]
+[System.Serializable]
+public class BrakeButton : MonoBehaviour
+{
+	private int touchCount;
+	public Texture2D BrakeTexture;
+	public Texture2D BrakeNot;
+	void Update()
+	{
+		foreach (Touch touch in Input.touches)
+		{
+			if (touch.phase == TouchPhase.Began)
+			{
+				if (guiTexture.HitTest(touch.position))
+				{
+					CarMain.BrakeHand = 1;
+					BusMain.BusBrakeHand = 1;
+					touchCount ++;
+					guiTexture.texture = BrakeNot;
+				}
+			}
+			else if (touch.phase == TouchPhase.Ended)
+			{
+				if (guiTexture.HitTest(touch.position))
+				{
+					guiTexture.texture = BrakeTexture;
+					CarMain.BrakeHand = 0;
+					BusMain.BusBrakeHand = 0;
+					touchCount ++;
+				}
+			}
+		}
+	}
+}

@@ -1,0 +1,41 @@
+using UnityEngine;
+
+[System.Serializable]
+public class CarExit : MonoBehaviour
+{
+	public Transform MyPlayer;
+	public GameObject MyVehicleCamera;
+	public GameObject FpsControls;
+	public GameObject CarMainObject;
+	public GameObject ExitVehicleButton;
+	public GameObject Driver;
+	public Transform VehicleExit;
+	public GameObject PlayerBeacon;
+	public static bool CarDriverExited;
+	void Update()
+	{
+		bool isTrue = true;
+		if (CarExitButton.CarDriverExited == isTrue)
+		{
+			Debug.Log("Car Exit Begun", gameObject);
+			CarMainObject.gameObject.SetActive(false);
+			MyVehicleCamera.gameObject.SetActive(false);
+			MyPlayer.gameObject.SetActive(true);
+			FpsControls.gameObject.SetActive(true);
+			ExitVehicleButton.gameObject.SetActive(false);
+			PlayerBeacon.gameObject.SetActive(false);			
+			Driver.gameObject.SetActive(false);			
+			MyPlayer.transform.parent = null;
+			MyPlayer.position = VehicleExit.position;
+			Vector3 exitAngles = MyPlayer.transform.localEulerAngles;
+			exitAngles.x = 0;
+			MyPlayer.transform.localEulerAngles = exitAngles;
+			exitAngles = MyPlayer.transform.localEulerAngles;
+			exitAngles.z = 0;
+			MyPlayer.transform.localEulerAngles = exitAngles;
+			MyPlayer.transform.position += new Vector3(0, 1, 1);
+			CarExitButton.CarDriverExited = false;
+			Debug.Log("Car Exit Finished", gameObject);
+		}
+	}
+}

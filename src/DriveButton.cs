@@ -1,0 +1,25 @@
+using UnityEngine;
+
+[RequireComponent(typeof(GUITexture))]
+[System.Serializable]
+public class DriveButton : MonoBehaviour
+{
+	private int touchCount;
+	public Texture2D DriveTexture;
+	public Texture2D DriveNot;
+	void Update()
+	{
+		foreach(Touch touch in Input.touches)
+		{
+			if (guiTexture.HitTest(touch.position))
+			{
+				touchCount ++;
+				guiTexture.texture = DriveTexture;
+			}
+			else
+			{
+				guiTexture.texture = DriveNot;
+			}
+		}
+	}
+}

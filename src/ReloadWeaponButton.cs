@@ -1,0 +1,46 @@
+using UnityEngine;
+
+[RequireComponent(typeof(GUITexture))]
+[System.Serializable]
+public class ReloadWeaponButton : MonoBehaviour
+{
+	private int touchCount;
+	public Texture2D ReloadTexture;
+	public Texture2D ReloadNot;
+	public Transform FrontLeftWheel;
+	public Transform FrontRightWheel;
+	void Update()
+	{
+		foreach (Touch touch in Input.touches)
+		{
+			if (touch.phase == TouchPhase.Began && guiTexture.HitTest(touch.position))
+			{
+				Vector3 leftAngles = FrontLeftWheel.localEulerAngles;
+				leftAngles.y = -40;
+				FrontLeftWheel.localEulerAngles = leftAngles;
+				Vector3 rightAngles = FrontRightWheel.localEulerAngles;
+				rightAngles.y = -40;
+				FrontRightWheel.localEulerAngles = rightAngles;
+				touchCount ++;
+				guiTexture.texture = ReloadTexture;
+			}
+			else
+			{
+				guiTexture.texture = ReloadNot;
+			}
+
+			if (touch.phase == TouchPhase.Ended)
+			{
+				if (guiTexture.HitTest(touch.position))
+				{
+					Vector3 leftAngles = FrontLeftWheel.localEulerAngles;
+					leftAngles.y = 0;
+					FrontLeftWheel.localEulerAngles = leftAngles;
+					Vector3 rightAngles = FrontRightWheel.localEulerAngles;
+					rightAngles.y = 0;
+					FrontRightWheel.localEulerAngles = rightAngles;
+				}	
+			}
+		}
+	}
+}
