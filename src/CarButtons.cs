@@ -8,7 +8,7 @@ public class CarButtons : MonoBehaviour
 	public WheelCollider BackLeftWheel;
 	public WheelCollider BackRightWheel;
 	public string TurboName = "Turbo";
-	void Main()
+	void OnGUI()
 	{
 		if (GUI.Button (new Rect (Screen.width - 375, Screen.height - 150, 50, 50), TurboName))
 		{

@@ -113,6 +113,23 @@ public class JobTests
 	}
 
 	[Fact]
+	public void TurboButtonGivesAllFourWheelsTorque()
+	{
+		Screen.width = 1280;
+		Screen.height = 720;
+		CarButtons car = Script<CarButtons>();
+		WheelCollider[] wheels = new WheelCollider[4];
+		for (int i = 0; i < 4; i++)
+			wheels[i] = new GameObject("Wheel").AddComponent<WheelCollider>();
+		car.FrontLeftWheel = wheels[0];
+		car.FrontRightWheel = wheels[1];
+		car.BackLeftWheel = wheels[2];
+		car.BackRightWheel = wheels[3];
+		Frame(car, TouchPhase.Began, 930, 125, "OnGUI");
+		Assert.All(wheels, wheel => Assert.Equal(40, wheel.motorTorque));
+	}
+
+	[Fact]
 	public void CarEntryShowsTheEnterButtonInTheTriggerAndItsTouchSetsTheFlag()
 	{
 		Collider player = Player();
