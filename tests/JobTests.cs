@@ -1,5 +1,4 @@
-// One test for each job of ../shared/JOBS.md, through the scripts as Unity runs them: a GameObject with its
-// script, the frame's touches, then the script's messages by name. They share static state: run one at a time.
+// A test for each job of ../shared/JOBS.md, run as Unity runs the scripts. They share static state: one at a time.
 using System;
 using System.IO;
 using System.Reflection;
