@@ -1,10 +1,9 @@
-// The start: does Unity's part for one scene holding each script of src/ once, and prints after each step what it
-// changed, read back from the game's own objects and statics.
+// The start: Unity's part for one scene holding each script of src/; prints what each step changed in the game.
 using System;
 using System.Reflection;
 using UnityEngine;
 
-// Receives the weapon controls' notifications, as the game's weapon scripts would.
+// Receives the weapon controls' notifications.
 class Weapon : MonoBehaviour
 {
 	public string Received;
@@ -88,7 +87,6 @@ static class Program
 		Collider body = player.AddComponent<Collider>();
 		GameObject fps = new GameObject("FpsControls");
 		fps.SetActive(false);
-		Add<CashDisplay>();
 		CashDisplay.gold = 1000;
 		Weapon weapon = new GameObject("Weapon").AddComponent<Weapon>();
 		foreach (string name in new[] { "Aiming", "SwitchMode", "Pickupz", "Pickupzn" })
@@ -109,8 +107,8 @@ static class Program
 		turbo.FrontRightWheel = wheels[1];
 		turbo.BackLeftWheel = wheels[2];
 		turbo.BackRightWheel = wheels[3];
-		shoot.FrontLeftWheel = steerLeft.FrontLeftWheel = steerRight.FrontLeftWheel = wheels[0].transform;
-		shoot.FrontRightWheel = steerLeft.FrontRightWheel = steerRight.FrontRightWheel = wheels[1].transform;
+		steerLeft.FrontLeftWheel = steerRight.FrontLeftWheel = wheels[0].transform;
+		steerLeft.FrontRightWheel = steerRight.FrontRightWheel = wheels[1].transform;
 		Func<string> lights = () => string.Join(", ", Shown(drive), Shown(braking), Shown(reversing));
 		Func<string> steering = () => $"front wheels' y angle {wheels[0].transform.localEulerAngles.y} {wheels[1].transform.localEulerAngles.y}";
 

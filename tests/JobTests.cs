@@ -1,4 +1,4 @@
-// A test for each job of ../shared/JOBS.md, run as Unity runs the scripts. They share static state: one at a time.
+// A test for each job of ../shared/JOBS.md. They share Unity's static state: one at a time.
 using System;
 using System.IO;
 using System.Reflection;
@@ -37,7 +37,7 @@ public class JobTests
 		return player.AddComponent<Collider>();
 	}
 
-	// Receives the weapon controls' notifications, as the game's weapon scripts do.
+	// Receives the weapon controls' notifications.
 	class Weapon : MonoBehaviour
 	{
 		public string Received = "";
