@@ -15,6 +15,7 @@ public class BrakingButton : MonoBehaviour
 			{
 				touchCount ++;
 				guiTexture.texture = BrakingTexture;
+				break;
 			}
 			else
 			{

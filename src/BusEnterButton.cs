@@ -16,6 +16,7 @@ public class BusEnterButton : MonoBehaviour
 				guiTexture.texture = BusEnterTexture;
 				BusEntered = true;
 				touchCount ++;			
+				break;
 			}
 			else
 			{

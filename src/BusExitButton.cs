@@ -16,6 +16,7 @@ public class BusExitButton : MonoBehaviour
 				guiTexture.texture = BusExitTexture;
 				BusExited = true;
 				touchCount ++;			
+				break;
 			}
 
 			else

@@ -16,6 +16,7 @@ public class CarEnterButton : MonoBehaviour
 				guiTexture.texture = CarEnteredTexture;
 				CarDriverEntered = true;
 				touchCount ++;
+				break;
 					
 			}
 			else

@@ -16,6 +16,7 @@ public class CarExitButton : MonoBehaviour
 				guiTexture.texture = CarExitTexture;
 				CarDriverExited = true;
 				touchCount ++;			
+				break;
 			}
 			else
 			{

@@ -15,6 +15,7 @@ public class DriveButton : MonoBehaviour
 			{
 				touchCount ++;
 				guiTexture.texture = DriveTexture;
+				break;
 			}
 			else
 			{

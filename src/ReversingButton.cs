@@ -15,6 +15,7 @@ public class ReversingButton : MonoBehaviour
 			{
 				touchCount ++;
 				guiTexture.texture = ReversingTexture;
+				break;
 			}
 			else
 			{

@@ -19,6 +19,7 @@ public class ShootButton : MonoBehaviour
 				touchCount ++;
 				CarMain.AxisV = 1;
 				guiTexture.texture = FireTexture;
+				break;
 			}
 			else
 			{

@@ -21,10 +21,10 @@ public class JobTests
 		return script;
 	}
 
-	// One frame with one touch, at (50, 50) on the button unless told otherwise, then the script's message.
-	static void Frame(Component script, TouchPhase phase, float x = 50, float y = 50, string message = "Update")
+	// One frame: a touch, at (50, 50) on the button unless told otherwise, and another finger if asked; then the message.
+	static void Frame(Component script, TouchPhase phase, float x = 50, float y = 50, string message = "Update", int fingers = 1)
 	{
-		Input.touches = new[] { new Touch { phase = phase, position = new Vector2(x, y) } };
+		Input.touches = new[] { new Touch { phase = phase, position = new Vector2(x, y) }, new Touch { position = new Vector2(500, 500) } }[..fingers];
 		script.gameObject.SendMessage(message);
 	}
 
@@ -67,7 +67,7 @@ public class JobTests
 	{
 		CarMain.AxisV = 0;
 		ShootButton shoot = Script<ShootButton>();
-		Frame(shoot, TouchPhase.Stationary);
+		Frame(shoot, TouchPhase.Stationary, fingers: 2);
 		Assert.Equal(1, CarMain.AxisV);
 		Assert.Equal("FireTexture", Shown(shoot));
 		Frame(shoot, TouchPhase.Stationary, 500);
@@ -101,9 +101,9 @@ public class JobTests
 		DriveButton drive = Script<DriveButton>();
 		BrakingButton braking = Script<BrakingButton>();
 		ReversingButton reversing = Script<ReversingButton>();
-		Frame(drive, TouchPhase.Began);
-		Frame(braking, TouchPhase.Began);
-		Frame(reversing, TouchPhase.Began);
+		Frame(drive, TouchPhase.Began, fingers: 2);
+		Frame(braking, TouchPhase.Began, fingers: 2);
+		Frame(reversing, TouchPhase.Began, fingers: 2);
 		Assert.Equal(new[] { "DriveTexture", "BrakingTexture", "ReversingTexture" }, new[] { Shown(drive), Shown(braking), Shown(reversing) });
 		Frame(drive, TouchPhase.Moved, 500);
 		Frame(braking, TouchPhase.Moved, 500);
@@ -138,7 +138,7 @@ public class JobTests
 		enter.gameObject.SetActive(false);
 		trigger.gameObject.SendMessage("OnTriggerEnter", player);
 		Assert.True(enter.gameObject.activeSelf);
-		Frame(enter, TouchPhase.Began);
+		Frame(enter, TouchPhase.Began, fingers: 2);
 		Assert.True(CarEnterButton.CarDriverEntered);
 		Assert.Equal("CarEnteredTexture", Shown(enter));
 		Frame(enter, TouchPhase.Ended);
@@ -151,7 +151,7 @@ public class JobTests
 	public void BusEntryTouchSetsTheFlagAndAnyOtherTouchClearsIt()
 	{
 		BusEnterButton enter = Script<BusEnterButton>();
-		Frame(enter, TouchPhase.Began);
+		Frame(enter, TouchPhase.Began, fingers: 2);
 		Assert.True(BusEnterButton.BusEntered);
 		Assert.Equal("BusEnterTexture", Shown(enter));
 		Frame(enter, TouchPhase.Began, 500);
@@ -176,7 +176,7 @@ public class JobTests
 		exit.PlayerBeacon = new GameObject("Beacon");
 		exit.VehicleExit = new GameObject("VehicleExit").transform;
 		exit.VehicleExit.position = new Vector3(5, 0, 7);
-		Frame(button, TouchPhase.Began);
+		Frame(button, TouchPhase.Began, fingers: 2);
 		Assert.True(exited());
 		exit.gameObject.SendMessage("Update");
 		Assert.False(exited());
