@@ -3,6 +3,7 @@ using UnityEngine;
 [System.Serializable]
 public class QuatanexFullScreen : MonoBehaviour
 {
+    private bool exitAdShown;
 
     void Awake()
     {
@@ -13,8 +14,11 @@ public class QuatanexFullScreen : MonoBehaviour
 
     void OnGUI()
     {
-        if (Application.platform == RuntimePlatform.Android)
+        if (Application.platform == RuntimePlatform.Android && !exitAdShown)
+        {
+            exitAdShown = true;
             AdunionUnityIns.Instance.ShowFullScreenAdCs("gameexit");
+        }
 
     }
 }

@@ -341,6 +341,7 @@ public class JobTests
 			fullScreen.gameObject.SendMessage("Awake");
 			Frame(games, TouchPhase.Began, 1225, 660, "OnGUI");
 			Frame(fullScreen, TouchPhase.Began, 1225, 660, "OnGUI");
+			fullScreen.gameObject.SendMessage("OnGUI");
 		}
 		Application.platform = RuntimePlatform.LinuxPlayer;
 		Assert.Equal(new[] { "InitAdunionInsCs", "ShowFullScreenAdCs gameexit", "ShowFullScreenAdCs gamedefault", "ShowFullScreenAdCs gameexit" }, AdunionUnityIns.Instance.Calls);
