@@ -7,6 +7,7 @@ public class BrakeButton : MonoBehaviour
 	private int touchCount;
 	public Texture2D BrakeTexture;
 	public Texture2D BrakeNot;
+	private int brakeFinger = -1;
 	void Update()
 	{
 		foreach (Touch touch in Input.touches)
@@ -19,11 +20,12 @@ public class BrakeButton : MonoBehaviour
 					BusMain.BusBrakeHand = 1;
 					touchCount ++;
 					guiTexture.texture = BrakeNot;
+					brakeFinger = touch.fingerId;
 				}
 			}
 			else if (touch.phase == TouchPhase.Ended)
 			{
-				if (guiTexture.HitTest(touch.position))
+				if (guiTexture.HitTest(touch.position) || touch.fingerId == brakeFinger)
 				{
 					guiTexture.texture = BrakeTexture;
 					CarMain.BrakeHand = 0;

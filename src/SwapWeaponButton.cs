@@ -9,6 +9,7 @@ public class SwapWeaponButton : MonoBehaviour
 	public Texture2D SwapNot;
 	public Transform FrontLeftWheel;
 	public Transform FrontRightWheel;
+	private int steerFinger = -1;
 	void Update()
 	{
 		foreach (Touch touch in Input.touches)
@@ -23,6 +24,7 @@ public class SwapWeaponButton : MonoBehaviour
 				FrontRightWheel.localEulerAngles = rightAngles;
 				touchCount ++;
 				guiTexture.texture = SwapTexture;
+				steerFinger = touch.fingerId;
 			}
 			else
 			{
@@ -31,8 +33,9 @@ public class SwapWeaponButton : MonoBehaviour
 
 			if (touch.phase == TouchPhase.Ended)
 			{
-				if (guiTexture.HitTest(touch.position))
+				if (guiTexture.HitTest(touch.position) || touch.fingerId == steerFinger)
 				{
+					steerFinger = -1;
 					Vector3 leftAngles = FrontLeftWheel.localEulerAngles;
 					leftAngles.y = 0;
 					FrontLeftWheel.localEulerAngles = leftAngles;

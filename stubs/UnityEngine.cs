@@ -147,6 +147,7 @@ namespace UnityEngine
 	public struct Touch
 	{
 		public Vector2 position;
+		public int fingerId;
 		public TouchPhase phase;
 	}
 

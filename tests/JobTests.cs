@@ -60,6 +60,10 @@ public class JobTests
 		Assert.Equal(0, CarMain.BrakeHand);
 		Assert.Equal(0, BusMain.BusBrakeHand);
 		Assert.Equal("BrakeTexture", Shown(brake));
+		Frame(brake, TouchPhase.Began);
+		Frame(brake, TouchPhase.Ended, 500);
+		Assert.Equal(0, CarMain.BrakeHand);
+		Assert.Equal("BrakeTexture", Shown(brake));
 	}
 
 	[Fact]
@@ -93,6 +97,9 @@ public class JobTests
 		Assert.Equal(0, swap.FrontLeftWheel.localEulerAngles.y);
 		Assert.Equal(0, swap.FrontRightWheel.localEulerAngles.y);
 		Assert.Equal("ReloadNot", Shown(reload));
+		Frame(reload, TouchPhase.Began);
+		Frame(reload, TouchPhase.Ended, 500);
+		Assert.Equal(0, swap.FrontLeftWheel.localEulerAngles.y);
 	}
 
 	[Fact]
