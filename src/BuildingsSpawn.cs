@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityScript.Lang;
 
 [System.Serializable]
 public class BuildingsSpawn : MonoBehaviour
@@ -11,10 +10,9 @@ public class BuildingsSpawn : MonoBehaviour
 	{
 		if(other.CompareTag("Player"))
 		{
-		   GameObject[] enemies = null;
-		   enemies = GameObject.FindGameObjectsWithTag(TagToSpawn);
+		   GameObject[] buildings = GameObject.FindGameObjectsWithTag(TagToSpawn);
 		 
-		   if(Extensions.get_length(enemies) == 0)
+		   if(buildings.Length == 0)
 		   {
 		 		Object.Instantiate(BuildingsPrefab, BuildingsPrefab.transform.position, BuildingsPrefab.transform.rotation);
 				SpawnTrigger.gameObject.SetActive(false);
