@@ -14,8 +14,7 @@ public class BusExit : MonoBehaviour
 	public static bool BusExited;
 	void Update()
 	{
-		bool isTrue = true;
-		if (BusExitButton.BusExited == isTrue)
+		if (BusExitButton.BusExited)
 		{
 			Debug.Log("Bus Exit Started", gameObject);
 			CarMainObject.gameObject.SetActive(false);

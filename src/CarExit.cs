@@ -14,8 +14,7 @@ public class CarExit : MonoBehaviour
 	public static bool CarDriverExited;
 	void Update()
 	{
-		bool isTrue = true;
-		if (CarExitButton.CarDriverExited == isTrue)
+		if (CarExitButton.CarDriverExited)
 		{
 			Debug.Log("Car Exit Begun", gameObject);
 			CarMainObject.gameObject.SetActive(false);
