@@ -28,8 +28,6 @@ public class CarExit : MonoBehaviour
 			MyPlayer.position = VehicleExit.position;
 			Vector3 exitAngles = MyPlayer.transform.localEulerAngles;
 			exitAngles.x = 0;
-			MyPlayer.transform.localEulerAngles = exitAngles;
-			exitAngles = MyPlayer.transform.localEulerAngles;
 			exitAngles.z = 0;
 			MyPlayer.transform.localEulerAngles = exitAngles;
 			MyPlayer.transform.position += new Vector3(0, 1, 1);
