@@ -1,4 +1,4 @@
-// A test for each job of ../shared/JOBS.md. They share Unity's static state: one at a time.
+// A test for each job of the scripts. They share Unity's static state: one at a time.
 using System;
 using System.IO;
 using System.Reflection;
@@ -165,7 +165,7 @@ public class JobTests
 		Assert.False(BusEnterButton.BusEntered);
 	}
 
-	// Jobs 7 and 9: the exit button's touch sets the flag; the exit script's next Update gets the player out.
+	// Car and bus exit: the exit button's touch sets the flag; the exit script's next Update gets the player out.
 	static void AssertExit(MonoBehaviour button, dynamic exit, Func<bool> exited)
 	{
 		GameObject car = new GameObject("Vehicle");
@@ -207,7 +207,7 @@ public class JobTests
 		AssertExit(Script<BusExitButton>(), Script<BusExit>(), () => BusExitButton.BusExited);
 	}
 
-	// Jobs 10 and 11: a touch that begins on the button puts a copy of the prefab at the player; one that ends spends 100.
+	// Buying ammo and health: a touch that begins on the button puts a copy of the prefab at the player; one that ends spends 100.
 	static void AssertBuy(MonoBehaviour button, dynamic shop, GameObject prefab)
 	{
 		CashDisplay.gold = 500;
